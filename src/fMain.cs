@@ -19,7 +19,8 @@ namespace eShellExt
             try
             {
                 // Any argument at all starts as a usage error; only the recognised options below
-                // clear it, so two or more words never skip validation.
+                // clear it (/? and /help then show the usage without the error), so two or more
+                // words never skip validation.
                 showUsage = args.Length > 1;
                 if (args.Length == 2 | args.Length == 3)
                 {
@@ -33,9 +34,10 @@ namespace eShellExt
                     doRemove = option == "/remove";
                 }
 
-                if (showUsage)
+                if (showUsage | option == "/?" | option == "/help")
                 {
-                    System.Console.WriteLine("Invalid option: " + option);
+                    if (showUsage)
+                        System.Console.WriteLine("Invalid option: " + option);
                     eShellExt.Usage();
                     Close();
                     return;
