@@ -30,7 +30,7 @@ namespace eShellExt
             key.Close();
 
             key = root.OpenSubKey(verbPath, true);
-            key.CreateSubKey("command");
+            key.CreateSubKey("command").Close();
             key.Close();
 
             // The command goes in the default value of the "command" subkey, which Explorer runs
@@ -47,9 +47,10 @@ namespace eShellExt
                 RegistryKey root = Registry.ClassesRoot;
                 RegistryKey shellKey = root.OpenSubKey("Directory\\shell", true);
 
-                // %L is quoted inside "cd" so folder paths with spaces stay one argument.
+                // %L is quoted inside "cd", and the program path and %L are quoted in the others, so
+                // paths with spaces stay one argument.
                 AddVerb(root, "Directory\\shell", "cmd", "Open CMD for this directory", "cmd.exe /k \"cd %L\"");
-                AddVerb(root, "Directory\\shell", "cpypst", "Copy path to clipboard", GetExeFilename() + " /pc \"%L\"");
+                AddVerb(root, "Directory\\shell", "cpypst", "Copy path to clipboard", "\"" + GetExeFilename() + "\" /pc \"%L\"");
 
                 // "*\\Shell" is created first if absent, before the verbs are added below it.
                 if (root.OpenSubKey("*\\Shell") == null)
@@ -58,9 +59,9 @@ namespace eShellExt
                 }
                 shellKey = root.OpenSubKey("*\\Shell", true);
 
-                AddVerb(root, "*\\Shell", "pc", "Copy path to clipboard", GetExeFilename() + " /pc \"%L\"");
-                AddVerb(root, "*\\Shell", "fc", "Copy filename to clipboard", GetExeFilename() + " /fc \"%L\"");
-                AddVerb(root, "*\\Shell", "pfc", "Copy path\\filename to clipboard", GetExeFilename() + " /pfc \"%L\"");
+                AddVerb(root, "*\\Shell", "pc", "Copy path to clipboard", "\"" + GetExeFilename() + "\" /pc \"%L\"");
+                AddVerb(root, "*\\Shell", "fc", "Copy filename to clipboard", "\"" + GetExeFilename() + "\" /fc \"%L\"");
+                AddVerb(root, "*\\Shell", "pfc", "Copy path\\filename to clipboard", "\"" + GetExeFilename() + "\" /pfc \"%L\"");
             }
             catch (Exception ex)
             {
@@ -75,13 +76,12 @@ namespace eShellExt
             try
             {
                 RegistryKey root = Registry.ClassesRoot;
-                // DeleteSubKeyTree throws when a key is absent, so one missing entry stops the
-                // remaining deletions at that point.
-                root.DeleteSubKeyTree("Directory\\shell\\" + strProdName + ".cmd");
-                root.DeleteSubKeyTree("Directory\\shell\\" + strProdName + ".cpypst");
-                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".fc");
-                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".pc");
-                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".pfc");
+                // An entry that is already absent is skipped, so the others are still deleted.
+                root.DeleteSubKeyTree("Directory\\shell\\" + strProdName + ".cmd", false);
+                root.DeleteSubKeyTree("Directory\\shell\\" + strProdName + ".cpypst", false);
+                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".fc", false);
+                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".pc", false);
+                root.DeleteSubKeyTree("*\\Shell\\" + strProdName + ".pfc", false);
                 root.Close();
             }
             catch (Exception ex)

@@ -28,10 +28,10 @@ namespace eShellExt.Tests
         private static readonly string[][] Verbs =
         {
             new[] { "Directory\\shell\\torroren ShellExt.cmd", "Open CMD for this directory", "cmd.exe /k \"cd %L\"" },
-            new[] { "Directory\\shell\\torroren ShellExt.cpypst", "Copy path to clipboard", Exe + " /pc \"%L\"" },
-            new[] { "*\\Shell\\torroren ShellExt.pc", "Copy path to clipboard", Exe + " /pc \"%L\"" },
-            new[] { "*\\Shell\\torroren ShellExt.fc", "Copy filename to clipboard", Exe + " /fc \"%L\"" },
-            new[] { "*\\Shell\\torroren ShellExt.pfc", "Copy path\\filename to clipboard", Exe + " /pfc \"%L\"" },
+            new[] { "Directory\\shell\\torroren ShellExt.cpypst", "Copy path to clipboard", "\"" + Exe + "\" /pc \"%L\"" },
+            new[] { "*\\Shell\\torroren ShellExt.pc", "Copy path to clipboard", "\"" + Exe + "\" /pc \"%L\"" },
+            new[] { "*\\Shell\\torroren ShellExt.fc", "Copy filename to clipboard", "\"" + Exe + "\" /fc \"%L\"" },
+            new[] { "*\\Shell\\torroren ShellExt.pfc", "Copy path\\filename to clipboard", "\"" + Exe + "\" /pfc \"%L\"" },
         };
 
         private readonly string registry = NewFolder();
@@ -54,7 +54,7 @@ namespace eShellExt.Tests
 
         private Process Start(string program, params string[] args)
         {
-            var info = new ProcessStartInfo(program, string.Join(" ", args.Select(a => "\"" + a + "\"")));
+            var info = new ProcessStartInfo(program, string.Join(" ", args.Select(a => "\"" + a.Replace("\"", "\\\"") + "\"")));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
@@ -115,13 +115,24 @@ namespace eShellExt.Tests
             }
         }
 
+        // Installed in a folder with a space, a verb's command line, run as a shell splits it,
+        // still starts the program with just the option and the path.
         [Fact]
-        public void UnregisterDeletesTheFiveVerbsAndAMissingOneIsOnlyReported()
+        public void ARegisteredCommandStartsTheProgramFromAFolderWithSpaces()
+        {
+            foreach (string built in Directory.GetFiles(Bin))
+                File.Copy(built, Path.Combine(folder, Path.GetFileName(built)));
+            Run("mono", Path.Combine(folder, "eShellExt.exe"));
+            Assert.Equal("", Run("sh", "-c", "mono " + DefaultValue(Verbs[2][0] + "\\command").Replace("%L", file)));
+        }
+
+        [Fact]
+        public void UnregisterDeletesTheFiveVerbsEvenWhenOneIsMissing()
         {
             Run("mono", Exe);
-            Run("mono", Exe, "/u");
+            Directory.Delete(KeyFolder(Verbs[1][0]), true);
+            Assert.Equal("", Run("mono", Exe, "/u"));
             Assert.All(Verbs, verb => Assert.False(Directory.Exists(KeyFolder(verb[0]))));
-            Assert.Contains("ArgumentException", Run("mono", Exe, "/u"));
         }
 
         [Fact]
