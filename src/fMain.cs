@@ -63,15 +63,16 @@ namespace eShellExt
                         } //full path
                     }			//endif
 
-                    // Clipboard errors are swallowed so the program still reaches registration
-                    // checks and closes quietly.
+                    // A clipboard error, e.g. while another program holds it, is shown so the user
+                    // knows nothing was copied.
                     try
                     {
                         System.Windows.Forms.Clipboard.Clear();
                         System.Windows.Forms.Clipboard.SetText(path, System.Windows.Forms.TextDataFormat.UnicodeText);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Microsoft.VisualBasic.Interaction.MsgBox("An exception was thrown : " + ex.Message, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
                     }
                 }
 
