@@ -15,8 +15,7 @@ namespace eShellExt
 
         internal static string GetExeFilename()
         {
-            string exePath = Assembly.GetExecutingAssembly().Location;
-            return exePath;
+            return Assembly.GetExecutingAssembly().Location;
         }
 
         // Creates <parent>\<product>.<verb> with a caption and a "command" subkey holding the command line.
@@ -45,7 +44,6 @@ namespace eShellExt
             try
             {
                 RegistryKey root = Registry.ClassesRoot;
-                RegistryKey shellKey = root.OpenSubKey("Directory\\shell", true);
 
                 // %L is quoted inside "cd", and the program path and %L are quoted in the others, so
                 // paths with spaces stay one argument.
@@ -55,9 +53,8 @@ namespace eShellExt
                 // "*\\Shell" is created first if absent, before the verbs are added below it.
                 if (root.OpenSubKey("*\\Shell") == null)
                 {
-                    shellKey = root.CreateSubKey("*\\Shell");
+                    root.CreateSubKey("*\\Shell");
                 }
-                shellKey = root.OpenSubKey("*\\Shell", true);
 
                 AddVerb(root, "*\\Shell", "pc", "Copy path to clipboard", "\"" + GetExeFilename() + "\" /pc \"%L\"");
                 AddVerb(root, "*\\Shell", "fc", "Copy filename to clipboard", "\"" + GetExeFilename() + "\" /fc \"%L\"");
