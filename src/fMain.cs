@@ -26,7 +26,7 @@ namespace eShellExt
                 {
                     // A leading '-' is accepted as '/', e.g. "-pc" becomes "/pc"; matching stays
                     // case-sensitive, so "/PC" is rejected.
-                    option = args[1].Replace('-', '/').ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    option = args[1].Replace('-', '/');
                     // Non-short-circuit operators; every comparison is evaluated, which is
                     // harmless here since each is a plain string test.
                     showUsage = option != "/?" & option != "/help" & option != "/u" & option != "/remove" & option != "/fc" & option != "/pfc" & option != "/pc";
