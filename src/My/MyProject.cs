@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 namespace eShellExt.My { 
@@ -135,7 +134,7 @@ namespace eShellExt.My {
             [EditorBrowsable(EditorBrowsableState.Never), System.CodeDom.Compiler.GeneratedCode("MyTemplate", "8.0.0.0")]
             public override bool Equals(object o)
             {
-                return base.Equals(RuntimeHelpers.GetObjectValue(o));
+                return base.Equals(o);
             }
             [EditorBrowsable(EditorBrowsableState.Never), System.CodeDom.Compiler.GeneratedCode("MyTemplate", "8.0.0.0")]
             public override int GetHashCode()
@@ -159,7 +158,7 @@ namespace eShellExt.My {
             [DebuggerHidden, EditorBrowsable(EditorBrowsableState.Never), System.CodeDom.Compiler.GeneratedCode("MyTemplate", "8.0.0.0")]
             public override bool Equals(object o)
             {
-                return base.Equals(RuntimeHelpers.GetObjectValue(o));
+                return base.Equals(o);
             }
             [EditorBrowsable(EditorBrowsableState.Never), System.CodeDom.Compiler.GeneratedCode("MyTemplate", "8.0.0.0"), DebuggerHidden]
             public override int GetHashCode()

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Configuration;
@@ -17,7 +16,7 @@ namespace eShellExt.My
         
 		private static MySettings defaultInstance = (MySettings)(SettingsBase.Synchronized(new MySettings()));
         
-		private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+		private static object addedHandlerLockObject = new object();
 
         [DebuggerNonUserCode()]
         public MySettings()
