@@ -94,15 +94,13 @@ namespace eShellExt.My {
                     // T is marked as under construction before the constructor runs, so a
                     // re-entrant request on this thread hits the check above.
                     MyProject.MyForms.m_FormBeingCreated.Add(typeof(T), null);
-                    string ObjectStateFormatted;
 					try 
 					{
                   		return new T();
                   	} 
                   	catch (System.Reflection.TargetInvocationException exception) when (SetProjectError(exception) && exception.InnerException != null)
                   	{
-                  		ObjectStateFormatted = Utils.GetResourceString("WinForms_SeeInnerException", exception.InnerException.Message);
-                  		throw new InvalidOperationException(ObjectStateFormatted, exception.InnerException);
+                  		throw new InvalidOperationException(Utils.GetResourceString("WinForms_SeeInnerException", exception.InnerException.Message), exception.InnerException);
                   	}
 					finally
                   	{
